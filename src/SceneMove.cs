@@ -1,0 +1,9 @@
+using UnityEngine.SceneManagement;
+
+public static class SceneMove
+{
+    public static void SceneChange_s(string _sceneName)
+    {
+        SceneManager.LoadScene(_sceneName);
+    }
+}
