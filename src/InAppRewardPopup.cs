@@ -211,14 +211,14 @@ public class InAppRewardPopup : AnimationPopup
             switch (_roulette.GET_E_RouletteType)
             {
                 case E_RouletteType.Roulette_Ads:
-                    indexText.text += " hidden by turtle";
+                    indexText.text += " with blessing of King Clam";
                     break;
                 case E_RouletteType.Roulette_500:
                     indexText.text += " listening gift sound of Conch";
                     reCountText.text = "-700";
                     break;
                 case E_RouletteType.Roulette_1500:
-                    indexText.text += " with blessing of King Clam";
+                    indexText.text += " hidden by turtle";
                     reCountText.text = "-2000";
                     break;
             }

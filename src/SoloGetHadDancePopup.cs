@@ -75,7 +75,7 @@ public class SoloGetHadDancePopup : AnimationPopup
         //만약 획득했던 의상이라면
         discriptTransText = new LanguageTransText(discript,
             string.Format("이미 보유하고 있는 {0}을(를) 얻어 {1}조개를 얻었습니다",danceData.name_k,getPear),
-             string.Format("Get {1} shells! (Got the same {1} card already)", danceData.name_k, getPear)
+             string.Format("Get {1} shells! (Got the same {0} card already)", danceData.name_e, getPear)
             );
     }
 

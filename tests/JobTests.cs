@@ -136,6 +136,8 @@ public class JobTests : SceneTest
         Assert.Equal("310", TextOf("HadDancePear"));
         Assert.Equal("Icon/Dance_101", Get<Image>("HadDanceIcon").sprite.name);
         Assert.Equal("이미 보유하고 있는 조개 춤을(를) 얻어 310조개를 얻었습니다", TextOf("HadDanceText"));
+        LanguageContainer.ChangeLanguage(E_Language.English);
+        Assert.Equal("Get 310 shells! (Got the same Clam Dance card already)", TextOf("HadDanceText"));
         popup.ToSolo();
         Assert.Equal(4, TicketData.Instance.Ticket);
     }

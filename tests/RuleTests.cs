@@ -90,6 +90,18 @@ public class RuleTests : SceneTest
     }
 
     [Fact]
+    public void EachRouletteTellsItsOwnStoryInEnglish()
+    {
+        Start();
+        LanguageContainer.ChangeLanguage(E_Language.English);
+        InAppRewardPopup popup = Get<InAppRewardPopup>("RewardPopup");
+        popup.GetRouletteReward(Get<Roulette>("Roulette_Ads"), Element(E_RouletteReward.Pear_100), true);
+        Assert.Equal("You find <color=#0045FF>100 chell</color> with blessing of King Clam", TextOf("RewardText"));
+        popup.GetRouletteReward(Get<Roulette>("Roulette_1500"), Element(E_RouletteReward.Ticket_1), false);
+        Assert.Equal("You find <color=#0045FF>1 ticket</color> hidden by turtle", TextOf("RewardText"));
+    }
+
+    [Fact]
     public void RetryIsFreeOnTheAdsRouletteAndChargesThePaidOne()
     {
         Start(("Pear", 5000));
