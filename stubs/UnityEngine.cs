@@ -46,8 +46,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
-        public static void InitState(int _seed) => random = new System.Random(_seed);
+        static readonly System.Random random = new System.Random();
         public static int Range(int _min, int _max) => random.Next(_min, _max);
     }
 
