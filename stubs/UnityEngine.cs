@@ -120,7 +120,6 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
         public Transform transform => GetComponent<Transform>();
-        public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         // Awake and OnEnable run at once on an active object, else when it is first activated.
