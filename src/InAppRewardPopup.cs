@@ -50,14 +50,15 @@ public class InAppRewardPopup : AnimationPopup
         rouletteTemp.StartCoroutine(rouletteTemp.RoulleteRoutine());
 
 
-        // Charges 500 or 1500 shells by roulette type; the ads roulette costs nothing here.
+        // Charges the shown retry price, 700 or 2000 shells by roulette type; the ads roulette costs
+        // nothing here.
         if (nowRoulette.GET_E_RouletteType == E_RouletteType.Roulette_500)
         {
-            MoneyData.Addpear(-500);
+            MoneyData.Addpear(-700);
         }
         else if (nowRoulette.GET_E_RouletteType == E_RouletteType.Roulette_1500)
         {
-            MoneyData.Addpear(-1500);
+            MoneyData.Addpear(-2000);
         }
     }
 

@@ -59,7 +59,7 @@ public class Roulette : MonoBehaviour
     [SerializeField]
     InAppRewardPopup inAppRewardPopup;
 
-    //룰렛 버튼: 광고 룰렛은 광고를 보고, 조개 룰렛은 ReTry_B 처럼 조개를 내고 돌린다
+    //룰렛 버튼: 광고 룰렛은 광고를 보고, 조개 룰렛은 이름의 조개(500/1500)를 내고 돌린다
     public void Spin()
     {
         switch (e_RouletteType)

@@ -25,6 +25,7 @@ public class TicketData //현재 티켓갯수, 리필되지 않은 시간
 
     private TimeSpan nowTime = new TimeSpan();
     private TimeSpan beforeTime = new TimeSpan();
+    private int beforeDay;
     private static readonly TimeSpan ticketTimeInterval = new TimeSpan(0, 15, 0);
     private readonly int maxTicketCount = 5;
 
@@ -35,8 +36,11 @@ public class TicketData //현재 티켓갯수, 리필되지 않은 시간
     }
 
     public void SaveNowTime() {
-        // Only the time of day is stored. The date is dropped.
+        // The time of day is stored with the day's number, and becomes the time Setting counts from.
         nowTime = new TimeSpan(DateTime.Now.Hour,DateTime.Now.Minute,DateTime.Now.Second);
+        beforeTime = nowTime;
+        beforeDay = DayNumber(DateTime.Now);
+        ObscuredPrefs.SetInt("Ticket_Day", beforeDay);
 
         ObscuredPrefs.SetInt("Ticket_Hour", nowTime.Hours);
         ObscuredPrefs.SetInt("Ticket_Minute", nowTime.Minutes);
@@ -45,8 +49,9 @@ public class TicketData //현재 티켓갯수, 리필되지 않은 시간
     }
     public void LoadBeforeTime() {
         // With nothing saved, each part defaults to the current clock, so a first run sees no
-        // elapsed time.
+        // elapsed time; with no day saved, the gap is taken as under a day.
         beforeTime = new TimeSpan(ObscuredPrefs.GetInt("Ticket_Hour", DateTime.Now.Hour), ObscuredPrefs.GetInt("Ticket_Minute", DateTime.Now.Minute), ObscuredPrefs.GetInt("Ticket_Second", DateTime.Now.Second));
+        beforeDay = ObscuredPrefs.GetInt("Ticket_Day", DayNumber(DateTime.Now - beforeTime));
         ticket = ObscuredPrefs.GetInt("Ticket", 5);
     }
 
@@ -69,12 +74,13 @@ public class TicketData //현재 티켓갯수, 리필되지 않은 시간
 
     public void Setting() {
         DateTime tempTime = DateTime.Now;
-        // Subtracting the saved time of day wraps past midnight. For example, 00:10 minus 23:50
-        // gives 00:20, a 20-minute gap.
+        // Subtracting the saved time of day wraps past midnight, and the days since the saved day
+        // are added. For example, 00:10 minus 23:50 of the day before gives 00:20, a 20-minute gap.
+        // One day refills every ticket and holds whole intervals, so longer gaps count as a day.
         tempTime -= beforeTime;
         Debug.Log(tempTime);
 
-        TimeSpan beforeBetweenTime = new TimeSpan(tempTime.Hour,tempTime.Minute,tempTime.Second);
+        TimeSpan beforeBetweenTime = new TimeSpan(Math.Min(DayNumber(tempTime) - beforeDay, 1), tempTime.Hour,tempTime.Minute,tempTime.Second);
         bool isAddTicket = false;
         // One ticket per full interval, but only while the gap is strictly over 15 minutes.
         // Example: a 40-minute gap with 6 minutes left gives 2 tickets and a 10-minute remainder.
@@ -102,6 +108,11 @@ public class TicketData //현재 티켓갯수, 리필되지 않은 시간
 
         beforeTime = new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
         SaveNowTime();
+    }
+
+    static int DayNumber(DateTime _time)
+    {
+        return (int)(_time.Ticks / TimeSpan.TicksPerDay);
     }
 
     public void MinusLeftTime()

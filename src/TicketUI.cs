@@ -17,13 +17,15 @@ public class TicketUI : MonoBehaviour
 
     public void OnEnable()
     {
-        // The left time is loaded before Init starts counting and saved on destroy.
+        // The left time is loaded before Init starts counting; it is saved with the clock whenever
+        // the panel is hidden, destroyed too, so Setting counts only the time it was away.
         TicketData.Instance.LoadLeftTime();
         Init();
     }
-    public void OnDestroy()
+    public void OnDisable()
     {
         TicketData.Instance.SaveLeftTime();
+        TicketData.Instance.SaveNowTime();
     }
 
     //설정

@@ -63,9 +63,8 @@ public class UI_ScrollTagList : MonoBehaviour
         {
             while(timeTemp < 0.3f)
             {
-                // Eases in for about 0.3s; if every tag fits, leftTag is 0 and the target is not a
-                // number.
-                scrollbar.value = Mathf.Lerp(scrollbar.value, ((float)startIndex / leftTag), timeTemp * 2.7f);
+                // Eases in for about 0.3s; if every tag fits, leftTag is 0 and the target is the start.
+                scrollbar.value = Mathf.Lerp(scrollbar.value, leftTag == 0 ? 0 : ((float)startIndex / leftTag), timeTemp * 2.7f);
 
                 yield return null;
                 timeTemp += Time.deltaTime;

@@ -135,15 +135,16 @@ namespace UnityEngine
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
+        // What it shows wakes (Awake, OnEnable); what it hides gets OnDisable and loses its coroutines.
         public void SetActive(bool _value)
         {
-            bool wasActive = activeInHierarchy;
+            List<GameObject> wasActive = all.Where(o => o.activeInHierarchy && o.IsUnder(this)).ToList();
             active = _value;
-            if (wasActive || !activeInHierarchy)
-                return;
-            foreach (GameObject child in all.Where(o => o.activeInHierarchy && o.IsUnder(this)).ToList())
-                foreach (MonoBehaviour behaviour in child.GetComponents<MonoBehaviour>())
-                    behaviour.Enable();
+            List<GameObject> isActive = all.Where(o => o.activeInHierarchy && o.IsUnder(this)).ToList();
+            foreach (MonoBehaviour behaviour in wasActive.Except(isActive).SelectMany(o => o.GetComponents<MonoBehaviour>()))
+                behaviour.Disable();
+            foreach (MonoBehaviour behaviour in isActive.Except(wasActive).SelectMany(o => o.GetComponents<MonoBehaviour>()))
+                behaviour.Enable();
         }
 
         bool IsUnder(GameObject _root) => this == _root || (transform.parent != null && transform.parent.gameObject.IsUnder(_root));
@@ -183,6 +184,12 @@ namespace UnityEngine
                 SendMessage("Awake");
             }
             SendMessage("OnEnable");
+        }
+
+        internal void Disable()
+        {
+            SendMessage("OnDisable");
+            StopAllCoroutines();
         }
 
         // Calls a method by name, private ones and those of base classes too, as the engine does.
@@ -307,11 +314,11 @@ namespace UnityEngine
             }
         }
 
-        // Ends the scene as quitting does: OnDestroy on every woken behaviour, then nothing is left.
+        // Ends the scene as quitting does: OnDisable on every shown behaviour, then nothing is left.
         public static void Unload()
         {
-            foreach (MonoBehaviour behaviour in GameObject.all.SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.awoken))
-                behaviour.SendMessage("OnDestroy");
+            foreach (MonoBehaviour behaviour in GameObject.all.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()))
+                behaviour.SendMessage("OnDisable");
             GameObject.all.Clear();
             coroutines.Clear();
             invokes.Clear();

@@ -90,6 +90,11 @@ public class JobTests : SceneTest
         Assert.Equal("4", TextOf("TicketCount"));
         Assert.Equal("14:57", TextOf("TicketLeftTime"));
         Assert.Equal(4, PlayerPrefs.GetInt("Ticket"));
+
+        // Hidden and shown again, the countdown goes on from where it was.
+        HomeScene.Objects["TicketUI"].SetActive(false);
+        HomeScene.Objects["TicketUI"].SetActive(true);
+        Assert.StartsWith("14:5", TextOf("TicketLeftTime"));
     }
 
     [Fact]

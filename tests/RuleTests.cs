@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Home;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,9 +8,13 @@ using Xunit;
 // The rules and the branches that the jobs rest on.
 public class RuleTests : SceneTest
 {
-    static void ClosedAt(DateTime _time, int _tickets)
+    // Saves as the game does; a save from before the day was kept has no day.
+    static void ClosedAt(DateTime _time, int _tickets, bool _withDay = true)
     {
-        Start(("Ticket", _tickets), ("Ticket_Hour", _time.Hour), ("Ticket_Minute", _time.Minute), ("Ticket_Second", _time.Second), ("Ticket_Minute_Left", 5));
+        List<(string, int)> prefs = new List<(string, int)> { ("Ticket", _tickets), ("Ticket_Hour", _time.Hour), ("Ticket_Minute", _time.Minute), ("Ticket_Second", _time.Second), ("Ticket_Minute_Left", 5) };
+        if (_withDay)
+            prefs.Add(("Ticket_Day", (int)(_time.Ticks / TimeSpan.TicksPerDay)));
+        Start(prefs.ToArray());
     }
 
     [Fact]
@@ -22,7 +27,11 @@ public class RuleTests : SceneTest
         Assert.Equal(9, TicketData.Instance.LeftTime.Minutes);
 
         // A saved time of day later than now was yesterday's: 23 hours refill to the cap.
-        ClosedAt(DateTime.Now.AddHours(1), 0);
+        ClosedAt(DateTime.Now.AddHours(1), 0, false);
+        Assert.Equal(5, TicketData.Instance.Ticket);
+
+        // A day and five minutes is more than five minutes.
+        ClosedAt(DateTime.Now.AddDays(-1).AddMinutes(-5), 0);
         Assert.Equal(5, TicketData.Instance.Ticket);
     }
 
@@ -61,6 +70,11 @@ public class RuleTests : SceneTest
         Assert.False(Shown("ShopPage4"));
         Assert.Equal("UI/Tag_Selected", Get<Image>("ShopTag1").sprite.name);
         Assert.Equal(0.5, Get<Scrollbar>("ShopTagScrollbar").value, 2);
+
+        // When every tag fits there is nothing to scroll.
+        HomeScene.Set(tags, ("maxShowTagCount", 5)).TagOn(4);
+        StandIn.Run(0.5f);
+        Assert.Equal(0, Get<Scrollbar>("ShopTagScrollbar").value, 2);
     }
 
     static RouletteElement Element(E_RouletteReward _reward) => HomeScene.Set(new RouletteElement(), ("e_RouletteReward", _reward));
@@ -121,7 +135,8 @@ public class RuleTests : SceneTest
         pear = MoneyData.Pear;
         popup.Retry();
         StandIn.Run(0.6f);
-        Assert.Equal(pear - 1500, MoneyData.Pear);
+        Assert.Equal(pear - 2000, MoneyData.Pear);
+        Assert.Equal("-2000", TextOf("RewardReCount"));
     }
 
     [Fact]

@@ -114,8 +114,9 @@ namespace Home
             //버튼의 조개 삭감
             MoneyData.Addpear(-skillCost);
 
-            // Refreshes cost and level after the level-up so the next price is shown.
+            // Refreshes cost, level and colour after the level-up so the next price is shown.
             Init();
+            CheckCanBuy();
             //립이 딩딩 거림
             if(isJumping == false)
             {
