@@ -227,7 +227,7 @@ public class InAppRewardPopup : AnimationPopup
     }
 
     //있으면 true, 없으면 false
-    public bool CheckIsOverDress(int _dressCount)
+    public bool CheckIsOverDress(int _dressValue)
     {
         // Reads the costumeValue field, not the parameter; both hold the same id when called from
         // GetRouletteReward.

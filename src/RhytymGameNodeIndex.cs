@@ -47,9 +47,9 @@ public class RhytymGameNodeIndex
             }
             if (range[i].y > 1)
             {
-                float why = 1 - range[i].y;
-                range[i].y += why;
-                range[i].x += why;
+                float shift = 1 - range[i].y;
+                range[i].y += shift;
+                range[i].x += shift;
             }
         }
 

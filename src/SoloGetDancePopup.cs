@@ -58,7 +58,7 @@ public class SoloGetDancePopup : AnimationPopup
     [SerializeField]
     ScrollRect[] danceScroll;
 
-    int getDaceValue = 0;
+    int getDanceValue = 0;
     public void Init(int _danceValue)
     {
         // The no-ticket button shows only when a replay would fail.
@@ -71,7 +71,7 @@ public class SoloGetDancePopup : AnimationPopup
             noTicketButton.gameObject.SetActive(true);
         }
 
-        getDaceValue = _danceValue;
+        getDanceValue = _danceValue;
 
         DanceData danceData = DanceDataContainer.SearchDance(_danceValue);
 
@@ -132,7 +132,7 @@ public class SoloGetDancePopup : AnimationPopup
     }
     void TagOn()
     {
-        DanceData danceData = DanceDataContainer.SearchDance(getDaceValue);
+        DanceData danceData = DanceDataContainer.SearchDance(getDanceValue);
         // Tabs are by star rank, so a 1-star dance is tab 0.
         ui_ScrollTagList.TagOn(danceData.star - 1);
 

@@ -16,11 +16,11 @@ public class TouchLepieEmotion : MonoBehaviour
         // Values 71 to 99 pass, so about 29% of touches react, and none while one is playing.
         if (isActive == false && Random.Range(0, 100) > 70)
         {
-            StartCoroutine(LEPEI());
+            StartCoroutine(EmotionRoutine());
         }
     }
 
-    public IEnumerator LEPEI()
+    public IEnumerator EmotionRoutine()
     {
         isActive = true;
 
