@@ -21,12 +21,6 @@ public class RhytymGameNodeIndex
     public void Init(RectTransform _nodeRecttransform)
     {
         RectTransform tempRT = rhytymGameNote.GetComponent<RectTransform>();
-        float tButtonPos = tempRT.localPosition.x;
-        float tNodePos = _nodeRecttransform.localPosition.x;
-        if (tNodePos > tButtonPos)
-            tButtonPos += ((tNodePos - tButtonPos) * 2);
-
-
 
         // Positions are divided by the node width, giving the note's span as a fraction of it.
         // range[1] is the same span padded by 10 units on each side.

@@ -81,13 +81,11 @@ public class TicketData //현재 티켓갯수, 리필되지 않은 시간
         Debug.Log(tempTime);
 
         TimeSpan beforeBetweenTime = new TimeSpan(Math.Min(DayNumber(tempTime) - beforeDay, 1), tempTime.Hour,tempTime.Minute,tempTime.Second);
-        bool isAddTicket = false;
         // One ticket per full interval, but only while the gap is strictly over 15 minutes.
         // Example: a 40-minute gap with 6 minutes left gives 2 tickets and a 10-minute remainder.
         // Then 6 < 10 gives a third ticket and leaves 11 minutes.
         while (TimeSpan.Compare(beforeBetweenTime,ticketTimeInterval) >= 1)
         {
-            isAddTicket = true;
             beforeBetweenTime -= ticketTimeInterval;
             AddTicket(1,false);
         }
@@ -106,7 +104,6 @@ public class TicketData //현재 티켓갯수, 리필되지 않은 시간
                 break;
         }
 
-        beforeTime = new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second);
         SaveNowTime();
     }
 
