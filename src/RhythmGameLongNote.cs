@@ -39,7 +39,7 @@ public class RhythmGameLongNote : MonoBehaviour
     public void Miss()
     {
         // Once both hits land, later events are ignored and isGood is never indexed out of range.
-        if (nowNote >= 2)
+        if (nowNote >= isGood.Length)
             return;
         if (isGood[nowNote])
             return;
@@ -67,7 +67,7 @@ public class RhythmGameLongNote : MonoBehaviour
 
     public void Good()
     {
-        if (nowNote >= 2)
+        if (nowNote >= isGood.Length)
             return;
         if (isMiss)
             return;
@@ -86,7 +86,7 @@ public class RhythmGameLongNote : MonoBehaviour
     }
     public void Perfect()
     {
-        if (nowNote>=2)
+        if (nowNote >= isGood.Length)
             return;
         if (isMiss)
             return;

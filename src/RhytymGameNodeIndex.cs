@@ -32,7 +32,7 @@ public class RhytymGameNodeIndex
 
         // An edge outside 0..1 slides the whole window back inside without changing its width. For
         // example, -0.1..0.2 becomes 0..0.3.
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < range.Length; i++)
         {
             if (range[i].x < 0)
             {

@@ -11,7 +11,7 @@ public class TicketData //현재 티켓갯수, 리필되지 않은 시간
             {
                 instance = new TicketData();
                 instance.LoadBeforeTime();
-                instance.ticket = ObscuredPrefs.GetInt("Ticket", 5);
+                instance.ticket = ObscuredPrefs.GetInt("Ticket", instance.maxTicketCount);
             }
             return instance;
         }
@@ -52,7 +52,7 @@ public class TicketData //현재 티켓갯수, 리필되지 않은 시간
         // elapsed time; with no day saved, the gap is taken as under a day.
         beforeTime = new TimeSpan(ObscuredPrefs.GetInt("Ticket_Hour", DateTime.Now.Hour), ObscuredPrefs.GetInt("Ticket_Minute", DateTime.Now.Minute), ObscuredPrefs.GetInt("Ticket_Second", DateTime.Now.Second));
         beforeDay = ObscuredPrefs.GetInt("Ticket_Day", DayNumber(DateTime.Now - beforeTime));
-        ticket = ObscuredPrefs.GetInt("Ticket", 5);
+        ticket = ObscuredPrefs.GetInt("Ticket", maxTicketCount);
     }
 
     ~TicketData()
