@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-//스크롤 버튼에서 한개만 선택또 하지만 다른곳 태그를 눌렀을때는 선택해제되게 한다.되게 한다.
+//스크롤 버튼에서 한개만 선택되게 하고, 다른곳 태그를 눌렀을때는 선택해제되게 한다.
 
 
 public class UI_ScrollTagList : MonoBehaviour

@@ -36,7 +36,7 @@ namespace Home
 
         private void Awake()
         {
-            //UPD and ADS : 최대 길이
+            //최대 길이
             maxFill = progressFill.rectTransform.rect.width;
         }
 
@@ -50,7 +50,7 @@ namespace Home
         {
             // GetNowStage returns the next stage, so minus one is the count of cleared stages.
             int nowStage = StageDataContainer.GetNowStage() - 1;
-            //UPD and ADS : 스테이지 아이콘들을 스테이지에 따라 활성화해줌
+            //스테이지 아이콘들을 스테이지에 따라 활성화해줌
             for (int i = 0; i < stageIconImage.Length; i++)
             {
                 stageIconImage[i].sprite = stageIconSprite[i];
@@ -61,10 +61,10 @@ namespace Home
                     stageIconImage[i].color = new Color(0.3f, 0.3f, 0.3f);
                 }
             }
-            //UPD and ADS : 스테이지 텍스트를 현재 스테이지로
+            //스테이지 텍스트를 현재 스테이지로
             stageText.text = "STAGE " + nowStage.ToString();
 
-            //UPD and ADS : 프로그레스 텍스트를 현재 50스테이지 중 맞는 스테이지로
+            //프로그레스 텍스트를 현재 50스테이지 중 맞는 스테이지로
             progressText.text = "(" + (StageDataContainer.GetNowStage() - 1) + "/" + 50 + ")";
 
             SetFill();
